@@ -49,7 +49,7 @@ namespace SpaceLaunch
             System.Threading.Thread.Sleep(750);
 
             // The redirect ends the current request, so nothing placed after this line runs.
-            Response.Redirect("LaunchSchedules.aspx");
+            Response.Redirect("MainDisplay.aspx");
         }
     }
 }

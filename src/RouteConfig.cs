@@ -12,7 +12,7 @@ namespace SpaceLaunch
             // extensionless form.
             var settings = new FriendlyUrlSettings();
             settings.AutoRedirectMode = RedirectMode.Off;
-            // Registers extensionless routes, so LaunchSchedules.aspx and LaunchSchedules resolve
+            // Registers extensionless routes, so MainDisplay.aspx and MainDisplay resolve
             // to the same page.
             routes.EnableFriendlyUrls(settings);
         }
