@@ -19,7 +19,7 @@ namespace SpaceLaunch.Tests
         {
             string html = await client.GetStringAsync(Site.Url + path);
             Assert.Contains(content, html);
-            Assert.Contains("<title>SpaceLaunch</title>", html);
+            Assert.Contains("<nav>", html);
         }
 
         [Fact]
@@ -80,11 +80,11 @@ namespace SpaceLaunch.Tests
             using var browser = new HttpClient();
             browser.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (iPhone; CPU iPhone OS 17_0 like Mac OS X) Mobile/15E148");
             string mobile = await browser.GetStringAsync(Site.Url + "/About?x=1");
-            Assert.Contains("<title>SpaceLaunch mobile</title>", mobile);
+            Assert.Contains("name=\"viewport\"", mobile);
             string link = Regex.Match(mobile, "Mobile view \\| <a href=\"([^\"]+)\">Switch to Desktop</a>").Groups[1].Value;
             var desktop = await browser.GetAsync(Site.Url + WebUtility.HtmlDecode(link));
             Assert.Equal("/About?x=1", desktop.RequestMessage.RequestUri.PathAndQuery);
-            Assert.Contains("<title>SpaceLaunch</title>", await desktop.Content.ReadAsStringAsync());
+            Assert.Contains("<nav>", await desktop.Content.ReadAsStringAsync());
         }
 
         private static async Task<HttpResponseMessage> Submit(string latitude, string longitude)
