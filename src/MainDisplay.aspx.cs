@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -30,9 +31,8 @@ namespace SpaceLaunch
         {
             MongoCRUD db = new MongoCRUD(databaseName);
             rockets = db.LoadRecords<LaunchModel>(launchCollectionName);
-            // Fills the five fixed card slots in record order. Fewer than five records, or a
-            // record with no pads or no missions, throws an index error here.
-            for (int i = 0; i < 5; ++i)
+            // Fills up to five card slots in record order.
+            for (int i = 0; i < 5 && i < rockets.Count; ++i)
             {
                 switch(i)
                 {
@@ -41,40 +41,40 @@ namespace SpaceLaunch
                         rocketName1.InnerHtml = rockets[i].Name;
                         rocketTimer1.InnerHtml = CalculateCountDown(rockets[i].WindowStart);
                         rocketStart1.InnerHtml = "T-0: " + rockets[i].WindowStart;
-                        rocketLocation1.InnerHtml = rockets[i].Location.Pads[0].Name;
-                        rocketMission1.InnerHtml = rockets[i].Missions[0].Description;
+                        rocketLocation1.InnerHtml = rockets[i].Location.Pads?.FirstOrDefault()?.Name;
+                        rocketMission1.InnerHtml = rockets[i].Missions?.FirstOrDefault()?.Description;
                         break;
                     case 1:
                         rocketImg2.Src = rockets[i].Rocket.ImageURL;
                         rocketName2.InnerHtml = rockets[i].Name;
                         rocketTimer2.InnerHtml = CalculateCountDown(rockets[i].WindowStart);
                         rocketStart2.InnerHtml = "T-0: " + rockets[i].WindowStart;
-                        rocketLocation2.InnerHtml = rockets[i].Location.Pads[0].Name;
-                        rocketMission2.InnerHtml = rockets[i].Missions[0].Description;
+                        rocketLocation2.InnerHtml = rockets[i].Location.Pads?.FirstOrDefault()?.Name;
+                        rocketMission2.InnerHtml = rockets[i].Missions?.FirstOrDefault()?.Description;
                         break;
                     case 2:
                         rocketImg3.Src = rockets[i].Rocket.ImageURL;
                         rocketName3.InnerHtml = rockets[i].Name;
                         rocketTimer3.InnerHtml = CalculateCountDown(rockets[i].WindowStart);
                         rocketStart3.InnerHtml = "T-0: " + rockets[i].WindowStart;
-                        rocketLocation3.InnerHtml = rockets[i].Location.Pads[0].Name;
-                        rocketMission3.InnerHtml = rockets[i].Missions[0].Description;
+                        rocketLocation3.InnerHtml = rockets[i].Location.Pads?.FirstOrDefault()?.Name;
+                        rocketMission3.InnerHtml = rockets[i].Missions?.FirstOrDefault()?.Description;
                         break;
                     case 3:
                         rocketImg4.Src = rockets[i].Rocket.ImageURL;
                         rocketName4.InnerHtml = rockets[i].Name;
                         rocketTimer4.InnerHtml = CalculateCountDown(rockets[i].WindowStart);
                         rocketStart4.InnerHtml = "T-0: " + rockets[i].WindowStart;
-                        rocketLocation4.InnerHtml = rockets[i].Location.Pads[0].Name;
-                        rocketMission4.InnerHtml = rockets[i].Missions[0].Description;
+                        rocketLocation4.InnerHtml = rockets[i].Location.Pads?.FirstOrDefault()?.Name;
+                        rocketMission4.InnerHtml = rockets[i].Missions?.FirstOrDefault()?.Description;
                         break;
                     case 4:
                         rocketImg5.Src = rockets[i].Rocket.ImageURL;
                         rocketName5.InnerHtml = rockets[i].Name;
                         rocketTimer5.InnerHtml = CalculateCountDown(rockets[i].WindowStart);
                         rocketStart5.InnerHtml = "T-0: " + rockets[i].WindowStart;
-                        rocketLocation5.InnerHtml = rockets[i].Location.Pads[0].Name;
-                        rocketMission5.InnerHtml = rockets[i].Missions[0].Description;
+                        rocketLocation5.InnerHtml = rockets[i].Location.Pads?.FirstOrDefault()?.Name;
+                        rocketMission5.InnerHtml = rockets[i].Missions?.FirstOrDefault()?.Description;
                         break;
                     default:
                         continue;
@@ -88,7 +88,7 @@ namespace SpaceLaunch
         /// </summary>
         public void Timer1_Tick(Object sender, EventArgs e)
         {
-            for(int i = 0; i < 5; ++i)
+            for(int i = 0; i < 5 && i < rockets.Count; ++i)
             {
                 switch(i)
                 {
@@ -125,12 +125,12 @@ namespace SpaceLaunch
             endDate = endDate.Remove(endDate.Length - 4);
 
             // The parsed value has Kind Unspecified and is compared with UtcNow as if both were
-            // UTC. A start time already past gives a negative span.
+            // UTC. A start time already past gives a negative span, shown with a leading minus.
             TimeSpan ts = DateTime.Parse(endDate)-curDate;
 
             // Days, hours, minutes and seconds are formatted without leading zeros, e.g. 1 day
             // 2:03:04 becomes "1 Days 2 Hours 3 Minutes 4 Seconds".
-            return ts.ToString(@"d' Days 'h' Hours 'm' Minutes 's' Seconds'");
+            return (ts < TimeSpan.Zero ? "-" : "") + ts.ToString(@"d' Days 'h' Hours 'm' Minutes 's' Seconds'");
         }
     }
 }

@@ -56,13 +56,31 @@ namespace SpaceLaunch.Tests
             form[Regex.Match(html, @"_initialize\('([^']+)'").Groups[1].Value] = "ctl00$MainContent$UpdatePanel1|ctl00$MainContent$Timer1";
             form["__EVENTTARGET"] = "ctl00$MainContent$Timer1";
             form["__ASYNCPOST"] = "true";
-            var request = new HttpRequestMessage(HttpMethod.Post, Site.Url + "/MainDisplay.aspx") { Content = new FormUrlEncodedContent(form) };
-            request.Headers.Add("X-MicrosoftAjax", "Delta=true");
+            Func<Task<string>> tick = async () =>
+            {
+                var request = new HttpRequestMessage(HttpMethod.Post, Site.Url + "/MainDisplay.aspx") { Content = new FormUrlEncodedContent(form) };
+                request.Headers.Add("X-MicrosoftAjax", "Delta=true");
+                return await (await client.SendAsync(request)).Content.ReadAsStringAsync();
+            };
             await Task.Delay(1100);
-            string delta = await (await client.SendAsync(request)).Content.ReadAsStringAsync();
+            string delta = await tick();
             Assert.Contains("|updatePanel|ctl00_MainContent_UpdatePanel1|", delta);
             Assert.Equal(5, Regex.Matches(delta, Countdown).Count);
             Assert.NotEqual(Regex.Match(html, Countdown).Value, Regex.Match(delta, Countdown).Value);
+
+            var launches = new MongoClient().GetDatabase("SpaceLaunches").GetCollection<BsonDocument>("LaunchSchedules");
+            var all = launches.Find(new BsonDocument()).ToList();
+            launches.Database.DropCollection("LaunchSchedules");
+            launches.InsertOne(new BsonDocument { { "Name", "Soyuz" }, { "WindowStart", "May 1, 2028 00:00:00 UTC" }, { "Rocket", new BsonDocument() }, { "Location", new BsonDocument() } });
+            try
+            {
+                Assert.Contains(">Soyuz</h3>", await tick());
+            }
+            finally
+            {
+                launches.Database.DropCollection("LaunchSchedules");
+                launches.InsertMany(all);
+            }
         }
 
         [Fact]

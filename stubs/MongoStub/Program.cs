@@ -87,8 +87,6 @@ BsonDocument Run(string database, BsonDocument command)
             case "hello":
                 return new BsonDocument { { "ismaster", true }, { "helloOk", true }, { "minWireVersion", 0 }, { "maxWireVersion", 21 },
                     { "maxBsonObjectSize", 16777216 }, { "maxMessageSizeBytes", 48000000 }, { "maxWriteBatchSize", 100000 }, { "ok", 1 } };
-            case "getlasterror":
-                return new BsonDocument("ok", 1);
             case "drop":
                 collections.Remove(ns);
                 return new BsonDocument("ok", 1);
